@@ -26,14 +26,14 @@ foreach (var (step, click) in new (string, Action)[] {
 menu.AccelerometerInput();
 menu.BloomOff();
 menu.HighLevel();
-WriteLine($"AccelerometerInput, BloomOff, HighLevel: Steering = {PlayerPrefs.GetInt("Steering", 0)}, bloomE = {PlayerPrefs.GetInt("bloomE", 1)}, quality level {QualitySettings.GetQualityLevel()}");
+WriteLine($"AccelerometerInput, BloomOff, HighLevel: {Settings()}");
 Input.acceleration = new Vector3(0, 0, -1);
 menu.SelectLevel(2);
 Engine.Frame();
 var player = GameObject.Find("Player");
-WriteLine($"SelectLevel(2): scene {SceneManager.GetActiveScene().buildIndex}; tilt steering {player.GetComponent<AccelerometerInput>().enabled}, on-screen buttons shown: {Buttons()}, bloom {Find<Bloom>("Main Camera").enabled}");
+WriteLine($"SelectLevel(2): {LevelSettings()}");
 Input.acceleration = new Vector3(0.2f, 0, -0.8f);
-Frames(30);
+Scenes.Frames(30);
 WriteLine($"Tilt to (0.2, 0, -0.8) from (0, 0, -1), 30 frames: ball at {player.transform.position}, velocity {player.GetComponent<Rigidbody>().velocity}");
 Input.acceleration = new Vector3(0, 0, -1);
 
@@ -42,7 +42,7 @@ player = GameObject.Find("Player");
 foreach (var key in new[] { KeyCode.W, KeyCode.D, KeyCode.S, KeyCode.A })
 {
     Input.held.Add(key);
-    Frames(30);
+    Scenes.Frames(30);
     Input.held.Remove(key);
     WriteLine($"Hold {key} 30 frames: ball velocity {player.GetComponent<Rigidbody>().velocity}");
 }
@@ -54,19 +54,19 @@ WriteLine($"Exit(0): scene {SceneManager.GetActiveScene().buildIndex}; music pla
 menu.ButtonInput();
 menu.BloomOn();
 menu.LowLevel();
-WriteLine($"ButtonInput, BloomOn, LowLevel: Steering = {PlayerPrefs.GetInt("Steering", 0)}, bloomE = {PlayerPrefs.GetInt("bloomE", 1)}, quality level {QualitySettings.GetQualityLevel()}");
+WriteLine($"ButtonInput, BloomOn, LowLevel: {Settings()}");
 menu.SelectLevel(1);
 Engine.Frame();
 player = GameObject.Find("Player");
 var rb = player.GetComponent<Rigidbody>();
-WriteLine($"SelectLevel(1): scene {SceneManager.GetActiveScene().buildIndex}; tilt steering {player.GetComponent<AccelerometerInput>().enabled}, on-screen buttons shown: {Buttons()}, bloom {Find<Bloom>("Main Camera").enabled}");
+WriteLine($"SelectLevel(1): {LevelSettings()}");
 
 foreach (var button in new[] { "Forward", "Right", "Backward", "Left" })
 {
     GameObject.Find(button).GetComponent<IPointerDownHandler>().OnPointerDown(new PointerEventData());
-    Frames(30);
+    Scenes.Frames(30);
     GameObject.Find(button).GetComponent<IPointerUpHandler>().OnPointerUp(new PointerEventData());
-    Frames(30);
+    Scenes.Frames(30);
     WriteLine($"{button} held 30 frames, then up for 30: ball velocity {rb.velocity}, at {player.transform.position}");
 }
 WriteLine($"Following: ball at {player.transform.position}, camera at {GameObject.Find("Main Camera").transform.position}, point light at {GameObject.Find("Point light").transform.position}");
@@ -74,7 +74,7 @@ WriteLine($"Following: ball at {player.transform.position}, camera at {GameObjec
 var movers = new[] { "Red ball", "Red ball 2", "Platform", "Platform 2", "Lift" };
 var before = movers.Select(name => GameObject.Find(name).transform.position).ToArray();
 var diamondAngle = GameObject.Find("Diamond").transform.eulerAngles.y;
-Frames(180);
+Scenes.Frames(180);
 WriteLine($"In 3 s: {string.Join(", ", movers.Select((name, i) => $"{name} {before[i]} -> {GameObject.Find(name).transform.position}"))}");
 WriteLine($"Diamond turned {GameObject.Find("Diamond").transform.eulerAngles.y - diamondAngle:F1} degrees about up in 3 s");
 
@@ -95,7 +95,7 @@ WriteLine($"Falling block touches Border: block exists {(bool)block}");
 var controller = player.GetComponent<Controller>();
 var light = GameObject.Find("Point light").GetComponent<Light>();
 Engine.Collide(player, GameObject.Find("Red ball"));
-Frames(60);
+Scenes.Frames(60);
 WriteLine($"Red ball hit, 60 frames: sound played {controller.redBallSound.isPlaying}, kinematic {rb.isKinematic}, ball scale {player.transform.localScale}, light intensity {light.intensity:F2}, death canvas {controller.deathCanvas.activeSelf}, alive canvas {controller.aliveCanvas.activeSelf}");
 
 LevelMenu().Retry();
@@ -114,7 +114,7 @@ controller = player.GetComponent<Controller>();
 var camera = GameObject.Find("Main Camera").transform;
 Engine.Collide(player, GameObject.Find("Border"));
 var (cameraAt, lightAt) = (camera.position, GameObject.Find("Point light").transform.position);
-Frames(60);
+Scenes.Frames(60);
 WriteLine($"Ball falls onto Border: player exists {(bool)player}, death canvas {controller.deathCanvas.activeSelf}, alive canvas {controller.aliveCanvas.activeSelf}; camera and light kept still: {camera.position.ToString() == cameraAt.ToString() && GameObject.Find("Point light").transform.position.ToString() == lightAt.ToString()}");
 
 LevelMenu().Menu(0);
@@ -130,20 +130,13 @@ void FinishLevel()
     var finish = Find<Finish>("Finish");
     var saved = PlayerPrefs.GetInt("pL", 0);
     Engine.Collide(ball, finish.gameObject);
-    Frames(600);
+    Scenes.Frames(600);
     WriteLine($"Finish in scene {SceneManager.GetActiveScene().buildIndex}: pL {saved} -> {PlayerPrefs.GetInt("pL", 0)}, sound played {finish.src.isPlaying}, finish light range {finish.bLight.range:F2}, accomplished {finish.Acomplished.activeSelf}, in-game menu {finish.MMenu.activeSelf}, ball kinematic {ball.GetComponent<Rigidbody>().isKinematic} scale {ball.transform.localScale}, red ball colour {GameObject.Find("Red ball").GetComponent<Renderer>().material.color}");
-}
-
-void Frames(int count)
-{
-    for (int i = 0; i < count; i++)
-    {
-        Engine.Frame();
-    }
 }
 
 // The in-game menu hides with the alive canvas, so its buttons' script is reached through the finish.
 InGameMenu LevelMenu() => Find<Finish>("Finish").MMenu.GetComponent<InGameMenu>();
 T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
 string Unlocked() => string.Join(" ", menu.btn.Select((button, i) => button.interactable ? i.ToString() : "-"));
-string Buttons() => string.Join(" ", new[] { "Forward", "Backward", "Left", "Right" }.Where(name => GameObject.Find(name) != null));
+string Settings() => $"Steering = {PlayerPrefs.GetInt("Steering", 0)}, bloomE = {PlayerPrefs.GetInt("bloomE", 1)}, quality level {QualitySettings.GetQualityLevel()}";
+string LevelSettings() => $"scene {SceneManager.GetActiveScene().buildIndex}; tilt steering {player.GetComponent<AccelerometerInput>().enabled}, on-screen buttons shown: {string.Join(" ", new[] { "Forward", "Backward", "Left", "Right" }.Where(name => GameObject.Find(name) != null))}, bloom {Find<Bloom>("Main Camera").enabled}";

@@ -27,6 +27,14 @@ public static class Scenes
         Engine.Frame();
     }
 
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            Engine.Frame();
+        }
+    }
+
     static GameObject Make(string name, Vector3 position, GameObject parent = null, bool active = true)
     {
         var obj = new GameObject(name);

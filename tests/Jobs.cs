@@ -167,7 +167,7 @@ public class Jobs
         var player = GameObject.Find("Player");
         var controller = player.GetComponent<Controller>();
         Engine.Collide(player, GameObject.Find("Red ball"));
-        for (int i = 0; i < 6; i++) Engine.Frame();
+        Scenes.Frames(6);
         Assert.True(controller.redBallSound.isPlaying);
         Assert.True(controller.rb.isKinematic);
         Assert.Equal("(0.90, 0.90, 0.90)", player.transform.localScale.ToString());
@@ -186,7 +186,7 @@ public class Jobs
             var player = GameObject.Find("Player");
             var finish = Find<Finish>("Finish");
             Engine.Collide(player, finish.gameObject);
-            for (int i = 0; i < 600; i++) Engine.Frame();
+            Scenes.Frames(600);
             Assert.Equal(expected, PlayerPrefs.GetInt("pL", 0));
             Assert.True(finish.src.isPlaying);
             Assert.InRange(finish.bLight.range, 100f, 100.17f);
@@ -223,10 +223,10 @@ public class Jobs
             ("Platform", new Vector3(0, 0, 1), new Vector3(0, 0, 8)), ("Platform 2", new Vector3(1, 0, 0), new Vector3(3, 0, 30)),
             ("Lift", new Vector3(0, 1, 0), new Vector3(0, 3, 35)) };
         var starts = movers.Select(mover => GameObject.Find(mover.Item1).transform.position).ToArray();
-        for (int i = 0; i < 60; i++) Engine.Frame();
+        Scenes.Frames(60);
         Assert.Equal(movers.Select((mover, i) => (starts[i] + mover.Item2).ToString()), movers.Select(mover => GameObject.Find(mover.Item1).transform.position.ToString()));
         foreach (var (name, _, top) in movers) GameObject.Find(name).transform.position = top;
-        for (int i = 0; i < 60; i++) Engine.Frame();
+        Scenes.Frames(60);
         Assert.Equal(movers.Select(mover => (mover.Item3 - mover.Item2).ToString()), movers.Select(mover => GameObject.Find(mover.Item1).transform.position.ToString()));
     }
 
@@ -259,7 +259,7 @@ public class Jobs
         Scenes.Load(1);
         var transform = GameObject.Find("Diamond").transform;
         var start = transform.eulerAngles;
-        for (int i = 0; i < 60; i++) Engine.Frame();
+        Scenes.Frames(60);
         Assert.Equal((start + new Vector3(0, 90, 0)).ToString(), transform.eulerAngles.ToString());
     }
 
