@@ -7,7 +7,7 @@ using UnityStandardAssets.CinematicEffects;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/jobs.md (Crash aside), through the start's scenes. The stand-in engine
+/// One test for each of the game's jobs (Crash aside), through the start's scenes. The stand-in engine
 /// is global state, so the tests sit in one class and run one at a time.
 /// </summary>
 public class Jobs
